@@ -8,28 +8,21 @@ namespace BindSitePackage.Tests
     public class BindSitePackageEventReceiverTests
     {
         [Theory]
-        [InlineData("15", "activate", "/sites/team/_catalogs/masterpage/contoso.master")]
-        [InlineData("15", "deactivate", "/sites/team/_catalogs/masterpage/seattle.master")]
-        [InlineData("16", "activate", "/sites/team/_catalogs/masterpage/contoso.master")]
-        [InlineData("16", "deactivate", "/sites/team/_catalogs/masterpage/seattle.master")]
-        public void SavesTheFeaturesMasterPageOnTheWeb(string feature, string action, string expected)
+        [InlineData("15", "activate", "/sites/team", "/sites/team/_catalogs/masterpage/contoso.master")]
+        [InlineData("15", "deactivate", "/sites/team", "/sites/team/_catalogs/masterpage/seattle.master")]
+        [InlineData("16", "activate", "/sites/team", "/sites/team/_catalogs/masterpage/contoso.master")]
+        [InlineData("16", "deactivate", "/sites/team", "/sites/team/_catalogs/masterpage/seattle.master")]
+        // a root web gets no doubled slash
+        [InlineData("15", "activate", "/", "/_catalogs/masterpage/contoso.master")]
+        [InlineData("15", "deactivate", "/", "/_catalogs/masterpage/seattle.master")]
+        [InlineData("16", "activate", "/", "/_catalogs/masterpage/contoso.master")]
+        [InlineData("16", "deactivate", "/", "/_catalogs/masterpage/seattle.master")]
+        public void SavesTheFeaturesMasterPageOnTheWeb(string feature, string action, string url, string expected)
         {
-            SPWeb web = Run(new[] { feature, action, "/sites/team", "DefaultMaster=contoso", "DefaultPackage=seattle" });
+            SPWeb web = Run(new[] { feature, action, url, "DefaultMaster=contoso", "DefaultPackage=seattle" });
 
             Assert.Equal(expected, web.SavedMasterUrl);
             Assert.Equal(expected, web.SavedCustomMasterUrl);
-        }
-
-        [Theory]
-        [InlineData("15", "activate", "/_catalogs/masterpage/contoso.master")]
-        [InlineData("15", "deactivate", "/_catalogs/masterpage/seattle.master")]
-        [InlineData("16", "activate", "/_catalogs/masterpage/contoso.master")]
-        [InlineData("16", "deactivate", "/_catalogs/masterpage/seattle.master")]
-        public void RootWebGetsNoDoubledSlash(string feature, string action, string expected)
-        {
-            SPWeb web = Run(new[] { feature, action, "/", "DefaultMaster=contoso", "DefaultPackage=seattle" });
-
-            Assert.Equal(expected, web.SavedMasterUrl);
         }
 
         [Theory]
