@@ -23,6 +23,8 @@ namespace BindSitePackage.Tests
 
             Assert.Equal(expected, web.SavedMasterUrl);
             Assert.Equal(expected, web.SavedCustomMasterUrl);
+            // SharePoint owns the feature's parent web
+            Assert.False(web.IsDisposed);
         }
 
         [Theory]

@@ -91,8 +91,11 @@ namespace Microsoft.SharePoint
             SavedCustomMasterUrl = CustomMasterUrl;
         }
 
+        public bool IsDisposed { get; private set; }
+
         public void Dispose()
         {
+            IsDisposed = true;
         }
     }
 }

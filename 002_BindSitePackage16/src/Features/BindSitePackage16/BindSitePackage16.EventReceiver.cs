@@ -24,7 +24,7 @@ namespace BindSitePackage16.Features.BindSitePackage16
         {
             try
             {
-                using (SPWeb site = (SPWeb)properties.Feature.Parent)
+                SPWeb site = (SPWeb)properties.Feature.Parent;
                 {
                     string packageMasterName;
                     string relativeUrl;
@@ -59,7 +59,7 @@ namespace BindSitePackage16.Features.BindSitePackage16
             {
                 string oldMasterName;
                 string relativeUrl;
-                using (SPWeb site = (SPWeb)properties.Feature.Parent)
+                SPWeb site = (SPWeb)properties.Feature.Parent;
                 {
                     // Get master page from feature property bag
                     // Note: this package's feature is deactivating so we must get master information from the default package since

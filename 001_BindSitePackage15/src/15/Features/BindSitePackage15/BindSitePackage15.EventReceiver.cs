@@ -16,7 +16,7 @@ namespace BindSitePackage15.Features.BindSitePackage15
 
             try
             {
-                using (SPWeb web = (SPWeb)properties.Feature.Parent)
+                SPWeb web = (SPWeb)properties.Feature.Parent;
                 {
                     string masterName = properties.Feature.Properties[Property_DefaultMaster].Value;
 
@@ -40,7 +40,6 @@ namespace BindSitePackage15.Features.BindSitePackage15
             try
             {
                 SPWeb web = (SPWeb)properties.Feature.Parent;
-                using (web)
                 {
                     string defaultPackage = properties.Feature.Properties[Property_DefaultPackage].Value;
 
