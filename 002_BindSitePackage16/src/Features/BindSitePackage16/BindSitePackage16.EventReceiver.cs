@@ -25,26 +25,24 @@ namespace BindSitePackage16.Features.BindSitePackage16
             try
             {
                 SPWeb site = (SPWeb)properties.Feature.Parent;
+                string packageMasterName;
+                string relativeUrl;
+                string masterPageUrl;
+
+                // Get master page from feature property bag
+                packageMasterName = properties.Feature.Properties[Property_DefaultMaster].Value;
+
+                // Refer master page from site collection gallery
+                relativeUrl = site.ServerRelativeUrl;
+                if (!relativeUrl.EndsWith("/"))
                 {
-                    string packageMasterName;
-                    string relativeUrl;
-                    string masterPageUrl;
-
-                    // Get master page from feature property bag
-                    packageMasterName = properties.Feature.Properties[Property_DefaultMaster].Value;
-
-                    // Refer master page from site collection gallery
-                    relativeUrl = site.ServerRelativeUrl;
-                    if (!relativeUrl.EndsWith("/"))
-                    {
-                        relativeUrl += "/";
-                    }
-                    masterPageUrl = relativeUrl + "_catalogs/masterpage/" + packageMasterName + ".master";
-                    site.MasterUrl = masterPageUrl;
-                    site.CustomMasterUrl = masterPageUrl;
-
-                    site.Update();
+                    relativeUrl += "/";
                 }
+                masterPageUrl = relativeUrl + "_catalogs/masterpage/" + packageMasterName + ".master";
+                site.MasterUrl = masterPageUrl;
+                site.CustomMasterUrl = masterPageUrl;
+
+                site.Update();
             }
             catch
             {
@@ -60,23 +58,21 @@ namespace BindSitePackage16.Features.BindSitePackage16
                 string oldMasterName;
                 string relativeUrl;
                 SPWeb site = (SPWeb)properties.Feature.Parent;
+                // Get master page from feature property bag
+                // Note: this package's feature is deactivating so we must get master information from the default package since
+                //       that is the package to which we'll set it back
+                oldMasterName = properties.Feature.Properties[Property_DefaultPackage].Value;
+                relativeUrl = site.ServerRelativeUrl;
+                if (!relativeUrl.EndsWith("/"))
                 {
-                    // Get master page from feature property bag
-                    // Note: this package's feature is deactivating so we must get master information from the default package since
-                    //       that is the package to which we'll set it back
-                    oldMasterName = properties.Feature.Properties[Property_DefaultPackage].Value;
-                    relativeUrl = site.ServerRelativeUrl;
-                    if (!relativeUrl.EndsWith("/"))
-                    {
-                        relativeUrl += "/";
-                    }
-
-                    string masterPageUrl = relativeUrl + "_catalogs/masterpage/" + oldMasterName + ".master";
-                    site.MasterUrl = masterPageUrl;
-                    site.CustomMasterUrl = masterPageUrl;
-
-                    site.Update();
+                    relativeUrl += "/";
                 }
+
+                string masterPageUrl = relativeUrl + "_catalogs/masterpage/" + oldMasterName + ".master";
+                site.MasterUrl = masterPageUrl;
+                site.CustomMasterUrl = masterPageUrl;
+
+                site.Update();
             }
             catch
             {

@@ -17,18 +17,16 @@ namespace BindSitePackage15.Features.BindSitePackage15
             try
             {
                 SPWeb web = (SPWeb)properties.Feature.Parent;
-                {
-                    string masterName = properties.Feature.Properties[Property_DefaultMaster].Value;
+                string masterName = properties.Feature.Properties[Property_DefaultMaster].Value;
 
-                    string sPath = web.ServerRelativeUrl;
-                    // end url with '/' if it doesn't already
-                    if (!sPath.EndsWith("/")) { sPath += "/"; }
-                    string sMasterUrl = sPath + "_catalogs/masterpage/" + masterName + ".master";
-                    web.MasterUrl = sMasterUrl;
-                    web.CustomMasterUrl = sMasterUrl;
+                string sPath = web.ServerRelativeUrl;
+                // end url with '/' if it doesn't already
+                if (!sPath.EndsWith("/")) { sPath += "/"; }
+                string sMasterUrl = sPath + "_catalogs/masterpage/" + masterName + ".master";
+                web.MasterUrl = sMasterUrl;
+                web.CustomMasterUrl = sMasterUrl;
 
-                    web.Update();
-                }
+                web.Update();
             }
             catch
             { }
@@ -40,17 +38,15 @@ namespace BindSitePackage15.Features.BindSitePackage15
             try
             {
                 SPWeb web = (SPWeb)properties.Feature.Parent;
-                {
-                    string defaultPackage = properties.Feature.Properties[Property_DefaultPackage].Value;
+                string defaultPackage = properties.Feature.Properties[Property_DefaultPackage].Value;
 
-                    string sPath = web.ServerRelativeUrl;
-                    // end url with '/' if it doesn't already
-                    if (!sPath.EndsWith("/")) { sPath += "/"; }
-                    string sMasterUrl = sPath + "_catalogs/masterpage/" + defaultPackage + ".master";
-                    web.MasterUrl = sMasterUrl;
-                    web.CustomMasterUrl = sMasterUrl;
-                    web.Update();
-                }
+                string sPath = web.ServerRelativeUrl;
+                // end url with '/' if it doesn't already
+                if (!sPath.EndsWith("/")) { sPath += "/"; }
+                string sMasterUrl = sPath + "_catalogs/masterpage/" + defaultPackage + ".master";
+                web.MasterUrl = sMasterUrl;
+                web.CustomMasterUrl = sMasterUrl;
+                web.Update();
             }
             catch
             { }
